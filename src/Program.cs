@@ -34,9 +34,7 @@ internal class Program {
 
                 fileOut.Write(sprinterHddMbr, 0, sprinterHddMbr.Length);
 
-                var fileInData = new byte[fileIn.Length];
-                fileIn.Read(fileInData, 0, fileInData.Length);
-                fileOut.Write(fileInData, 0, fileInData.Length);
+                fileIn.CopyTo(fileOut);
             }
         }
     }
